@@ -717,6 +717,7 @@ namespace DALVERIO
                 if (miTimerSecond != ConfigInfo._Timer)
                 {
                     miTimerSecond = ConfigInfo._Timer;
+                    timer1.Interval = miTimerSecond;
                     timer1_Tick(null, null);
                 }
                 
