@@ -628,6 +628,7 @@ namespace DALVERIO
             {
                 MessageBox.Show("켜져있잖아!!!!!!!!!!!!!!!!!");
                 this.Close();
+                return;
             }
 
             // sbCreateData_All runs on a worker thread and writes to controls directly; with a
