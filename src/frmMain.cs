@@ -698,9 +698,9 @@ namespace DALVERIO
         {
             //타이머 틱 핸들러
             statusTime.Text = "현재 시간 : " + DateTime.Now.ToString("yyyy-MM-dd HH:mm");
-            // Minutes is the minute part of the span, not the total: 100 s left shows 1, 59 s
-            // shows 0.
-            statusTimeDiff.Text = "남은 시간 : " + (mdtNextTime - DateTime.Now).Minutes.ToString() + " 분";
+            // Whole minutes left, hours included: 100 s left shows 1, 59 s shows 0, 89.5 min
+            // shows 89.
+            statusTimeDiff.Text = "남은 시간 : " + ((int)(mdtNextTime - DateTime.Now).TotalMinutes).ToString() + " 분";
 
             if(spdCucdList.winSpread_Sheet1.Rows.Count == 0) sbDisplayGrid();
 

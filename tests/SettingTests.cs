@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,19 +23,22 @@ namespace DALVERIO.Tests
                     {
                         NumericUpDown minutes = (NumericUpDown)d.Controls.Find("numTimer", true)[0];
                         shown = minutes.Value;
-                        minutes.Value = 10;
+                        minutes.Value = 90;
                         ((Button)d.Controls.Find("btnSave", true)[0]).PerformClick();
                     });
                     w.Click("btnSetting");
 
                     Assert.Equal(30, shown);
-                    Assert.Contains("<timer>600000</timer>", File.ReadAllText(SettingFile));
+                    Assert.Contains("<timer>5400000</timer>", File.ReadAllText(SettingFile));
                     ConfigInfo._Timer = 0;
                     ConfigInfo.LoadSettings();
-                    Assert.Equal(600000, ConfigInfo._Timer);
-                    Assert.Equal(600000, w.Get<Timer>("timer1").Interval);
+                    Assert.Equal(5400000, ConfigInfo._Timer);
+                    Assert.Equal(5400000, w.Get<Timer>("timer1").Interval);
                     // A changed interval starts a pass at once.
                     Assert.Equal("5", w.Cell("spdCucdList", w.RowOf("spdCucdList", "A45CUCD", "24065"), "DATACNT"));
+                    // The status bar's next minute counts the hours too.
+                    typeof(frmMain).GetMethod("timer0_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(w.Form, new object[] { null, null });
+                    Assert.Equal("남은 시간 : 89 분", w.Get<ToolStripStatusLabel>("statusTimeDiff").Text);
                 }
             }
             finally
