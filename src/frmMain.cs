@@ -89,7 +89,7 @@ namespace DALVERIO
             statusTimerTime.Text = "타이머호출 시간 : " + S1;
             // miTimerSecond is in milliseconds and integer division drops the remainder: 100000
             // gives 100 s, 90500 gives 90 s.
-            mdtNextTime = System.DateTime.Now.AddSeconds((double)(miTimerSecond / 1000));
+            mdtNextTime = System.DateTime.Now.AddSeconds(miTimerSecond / 1000);
 
             this._thread = new System.Threading.Thread(sbCreateData_All);
             // The apartment state has to be set before Start; it cannot be changed once the thread
@@ -194,7 +194,7 @@ namespace DALVERIO
                 // Quotes in the hospital code are doubled so it stays one string literal, and the
                 // code is padded to 7 characters, e.g. "24065" becomes "24065  ". Both dates go in
                 // as yyyyMMdd.
-                T0_PGM = "SLOJLIB.GOCSC99('" + msCucd.Replace("'", "''").PadRight(7, Convert.ToChar(" ")) + "','" + rsREDTS + "','" + rsREDTE + "','1',' ')";
+                T0_PGM = "SLOJLIB.GOCSC99('" + msCucd.Replace("'", "''").PadRight(7, ' ') + "','" + rsREDTS + "','" + rsREDTE + "','1',' ')";
                 clsDaOCS.DbExcuteNonCL(T0_PGM);
 
                 T2_SQL = "CALL  " + T0_PGM + ";";
@@ -279,7 +279,7 @@ namespace DALVERIO
                         Plus = T13JSDT1 + T13JSNO1 + T13GSCD1 + T13ATCD1;
                         // e.g. row 5 of 120 gives "[005] " followed by date and number. The pad
                         // width is the digit count of the row total.
-                        Count = "[" + (i + 1).ToString().PadLeft(DT1.Rows.Count.ToString().Length, Convert.ToChar("0")) + "] " + T13JSDT1 + "-" + T13JSNO1;
+                        Count = "[" + (i + 1).ToString().PadLeft(DT1.Rows.Count.ToString().Length, '0') + "] " + T13JSDT1 + "-" + T13JSNO1;
 
                         try
                         {
@@ -341,8 +341,8 @@ namespace DALVERIO
                                 // 양성 = H , 음성 = L
                                 if (msCucd == "56443" && T13GSCD1 == "90038")
                                 {
-                                    if (sGubun.ToString().Trim().ToUpper().StartsWith("POSITIVE")) T13CHAM1 = "H";
-                                    else if (sGubun.ToString().Trim().ToUpper().StartsWith("NEGATIVE")) T13CHAM1 = "L";
+                                    if (sGubun.ToUpper().StartsWith("POSITIVE")) T13CHAM1 = "H";
+                                    else if (sGubun.ToUpper().StartsWith("NEGATIVE")) T13CHAM1 = "L";
                                 }
 
                                 // 결과구분과 결과가 없고 서술형만 있으면 서술형을 결과로 사용
@@ -490,16 +490,16 @@ namespace DALVERIO
         {
             // OCS 병원
             spdCucdList.winSpread_Sheet1.ColumnCount = 0;
-            spdCucdList.SetCol("A45CUCD", "병원코드", (float)40, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdCucdList.SetCol("ACSNAM", "병원명", (float)150, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdCucdList.SetCol("A45CUCD", "병원코드", 40, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdCucdList.SetCol("ACSNAM", "병원명", 150, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdCucdList.SetCol("A45EXT5", "A형완료여부", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdCucdList.SetCol("A45IIPP", "FTP IP", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdCucdList.SetCol("A45PORT", "FTP Port", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdCucdList.SetCol("A45IIDD", "FTP User", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdCucdList.SetCol("A45PPWW", "FTP Pwd", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdCucdList.SetCol("A45FIL3", "FTP PATH", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdCucdList.SetCol("ACYSCD", "영업소코드", (float)50, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdCucdList.SetCol("ADDENM", "영업소명", (float)60, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdCucdList.SetCol("ACYSCD", "영업소코드", 50, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdCucdList.SetCol("ADDENM", "영업소명", 60, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
 
             spdCucdList.winSpread_Sheet1.DataAutoSizeColumns = false;
         }
@@ -513,32 +513,32 @@ namespace DALVERIO
             // 전송결과 LIST
             spdList.winSpread_Sheet1.ColumnCount = 0;
             spdList.SetCol("CHK", " ", true);
-            spdList.SetCol("T13JSDT1", "접수일자", (float)60, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("T13JSNO1", "접수번호", (float)40, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("T13GSCD1", "검사코드", (float)40, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("T13ATCD1", "부속", (float)20, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("T13REDT1", "보고일자", (float)60, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("STAT", "상태", (float)40, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("T13PTNM1", "수진자명", (float)50, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("T13CHNO1", "차트번호", (float)50, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("T13GSNM1", "검사명", (float)130, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("T13HPID1", "타병원접수ID", (float)60, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("T13HPGS1", "타병원항목코드", (float)100, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("T13CHR11", "결과", (float)80, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("T13CHR32", "서술형결과", (float)150, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Top, true);
-            spdList.SetCol("T13RMKK", "리마크", (float)150, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Top, true);
-            spdList.SetCol("T13CHAM3", "참고치", (float)60, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Top, true);
+            spdList.SetCol("T13JSDT1", "접수일자", 60, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("T13JSNO1", "접수번호", 40, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("T13GSCD1", "검사코드", 40, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("T13ATCD1", "부속", 20, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("T13REDT1", "보고일자", 60, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("STAT", "상태", 40, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("T13PTNM1", "수진자명", 50, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("T13CHNO1", "차트번호", 50, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("T13GSNM1", "검사명", 130, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("T13HPID1", "타병원접수ID", 60, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("T13HPGS1", "타병원항목코드", 100, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("T13CHR11", "결과", 80, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("T13CHR32", "서술형결과", 150, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Top, true);
+            spdList.SetCol("T13RMKK", "리마크", 150, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Top, true);
+            spdList.SetCol("T13CHAM3", "참고치", 60, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Top, true);
             spdList.SetCol("RIMG", "이미지URL", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdList.SetCol("FILENAME", "파일명", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("T13CHAM1", "L/H", (float)20, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("T13CHAM1", "L/H", 20, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdList.SetCol("T13TYNO1", "결과지유형", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdList.SetCol("T13MIYN1", " ", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdList.SetCol("T13CHR32", " ", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdList.SetCol("IMGKEY", " ", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdList.SetCol("T13PIDT1", "채취일자", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
             spdList.SetCol("T13CHDT1", "처방일자", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("UDAT", "삼광전송일자", (float)100, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-            spdList.SetCol("CDAT", "차트수신일자", (float)100, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("UDAT", "삼광전송일자", 100, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+            spdList.SetCol("CDAT", "차트수신일자", 100, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Left, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
 
             spdList.winSpread_Sheet1.DataAutoSizeColumns = false;
 
@@ -576,8 +576,8 @@ namespace DALVERIO
 
                 // These columns are added after binding, so they exist only after a successful
                 // load; sbstep2_createData writes DATACNT, SENDCNT and IMGCNT by name.
-                spdCucdList.SetCol("DATACNT", "DataRow 건수", (float)80, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Center, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
-                spdCucdList.SetCol("SENDCNT", "Loop 건수", (float)80, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Center, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+                spdCucdList.SetCol("DATACNT", "DataRow 건수", 80, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Center, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
+                spdCucdList.SetCol("SENDCNT", "Loop 건수", 80, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Center, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
                 spdCucdList.SetCol("IMGCNT", "이미지건수", 0, false, FarPoint.Win.Spread.Model.SortIndicator.None, FarPoint.Win.Spread.CellHorizontalAlignment.Center, FarPoint.Win.Spread.CellVerticalAlignment.Center, false);
 
                 // The progress column is added by hand at the end; its Tag "S_PERCENT" is the name
@@ -587,7 +587,7 @@ namespace DALVERIO
                 spdCucdList.winSpread_Sheet1.Columns[spdCucdList.winSpread_Sheet1.ColumnCount - 1].CellType = mcProgressType;
                 spdCucdList.winSpread_Sheet1.Columns.Get(spdCucdList.winSpread_Sheet1.ColumnCount - 1).Tag = "S_PERCENT";
                 spdCucdList.winSpread_Sheet1.Columns.Get(spdCucdList.winSpread_Sheet1.ColumnCount - 1).Label = "진행률";
-                spdCucdList.winSpread_Sheet1.Columns.Get(spdCucdList.winSpread_Sheet1.ColumnCount - 1).Width = System.Convert.ToInt32(100);
+                spdCucdList.winSpread_Sheet1.Columns.Get(spdCucdList.winSpread_Sheet1.ColumnCount - 1).Width = 100;
 
                 spdCucdList.winSpread_Sheet1.Columns.Get(spdCucdList.winSpread_Sheet1.ColumnCount - 1).Locked = true;
             }
@@ -639,7 +639,7 @@ namespace DALVERIO
             miTimerSecond = ConfigInfo._Timer;
             miBackupDeleteDay = ConfigInfo._backupDeleteIntevar;
 
-            mdtNextTime = System.DateTime.Now.AddSeconds((double)(miTimerSecond / 1000));
+            mdtNextTime = System.DateTime.Now.AddSeconds(miTimerSecond / 1000);
 
             timer0.Enabled = true;
             // Runs once at once so the status bar is filled before the first minute passes.
@@ -807,7 +807,7 @@ namespace DALVERIO
 
                  // Split on '-' and only the first two parts are used: the receipt date before the
                  // hyphen, the receipt number after it.
-                 DT1 = clsDaOCS.fnGetSearchInfo(value.Split(Convert.ToChar("-"))[0], value.Split(Convert.ToChar("-"))[1]);
+                 DT1 = clsDaOCS.fnGetSearchInfo(value.Split('-')[0], value.Split('-')[1]);
 
                  for (int i = 0; i < DT1.Rows.Count; i++)
                  {
@@ -839,8 +839,8 @@ namespace DALVERIO
                          // search resets all of them.
                          this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["CHK"].Index].Value = "True";
 
-                         this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13JSDT1"].Index].Value = value.Split(Convert.ToChar("-"))[0];
-                         this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13JSNO1"].Index].Value = value.Split(Convert.ToChar("-"))[1];
+                         this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13JSDT1"].Index].Value = value.Split('-')[0];
+                         this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13JSNO1"].Index].Value = value.Split('-')[1];
                          this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13GSCD1"].Index].Value = S18;
                          this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13ATCD1"].Index].Value = ls_gb;
                          this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["STAT"].Index].Value = DT2.Rows[ii]["STAT"].ToString().Trim();
@@ -1007,7 +1007,7 @@ namespace DALVERIO
             // 실행시간 표시
             string S1 = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             statusTimerTime.Text = "타이머호출 시간 : " + S1;
-            mdtNextTime = System.DateTime.Now.AddSeconds((double)(miTimerSecond / 1000));
+            mdtNextTime = System.DateTime.Now.AddSeconds(miTimerSecond / 1000);
 
             this._thread = new System.Threading.Thread(sbCreateData_All);
             this._thread.SetApartmentState(System.Threading.ApartmentState.STA);
