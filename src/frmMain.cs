@@ -85,8 +85,7 @@ namespace DALVERIO
             }
 
             // 실행시간 표시
-            string S1 = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            statusTimerTime.Text = "타이머호출 시간 : " + S1;
+            statusTimerTime.Text = "타이머호출 시간 : " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             // miTimerSecond is in milliseconds and integer division drops the remainder: 100000
             // gives 100 s, 90500 gives 90 s.
             mdtNextTime = System.DateTime.Now.AddSeconds(miTimerSecond / 1000);
@@ -112,8 +111,7 @@ namespace DALVERIO
         {
             try
             {
-                Guid mLogG  = Guid.NewGuid();
-                string LogG = mLogG.ToString("B");
+                string LogG = Guid.NewGuid().ToString("B");
                 string LogD = System.DateTime.Now.ToString("yyyyMMdd");
                 // The S and E records share the GUID and the date taken at the start, so a pass
                 // that runs past midnight still pairs under its start date.
@@ -209,8 +207,7 @@ namespace DALVERIO
                     Fn.sbAddLog("-------------------------------", this.txtError);
                 }
 
-                DataTable DT1 = new DataTable();
-                DT1 = clsDaOCS.fnGetMCC(msCucd);
+                DataTable DT1 = clsDaOCS.fnGetMCC(msCucd);
 
                 Fn.sbAddLog(msCucd + " - " + msCucdNM + " - " + rsREDTS + " ~ " + rsREDTE + " - S ", this.txtError);
 
@@ -979,14 +976,13 @@ namespace DALVERIO
 
             for (int rowIndex = cr.Row; rowIndex < cr.Row + cr.RowCount; rowIndex++)
             {
-                int row = rowIndex;
                 if (miRow > cr.Row)
                 {
-                    this.spdList.winSpread_Sheet1.Cells[row, this.spdList.winSpread_Sheet1.Columns["CHK"].Index].Value = false;
+                    this.spdList.winSpread_Sheet1.Cells[rowIndex, this.spdList.winSpread_Sheet1.Columns["CHK"].Index].Value = false;
                 }
                 else
                 {
-                    this.spdList.winSpread_Sheet1.Cells[row, this.spdList.winSpread_Sheet1.Columns["CHK"].Index].Value = true;
+                    this.spdList.winSpread_Sheet1.Cells[rowIndex, this.spdList.winSpread_Sheet1.Columns["CHK"].Index].Value = true;
                 }
             }
         }
@@ -1005,8 +1001,7 @@ namespace DALVERIO
 
 
             // 실행시간 표시
-            string S1 = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            statusTimerTime.Text = "타이머호출 시간 : " + S1;
+            statusTimerTime.Text = "타이머호출 시간 : " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             mdtNextTime = System.DateTime.Now.AddSeconds(miTimerSecond / 1000);
 
             this._thread = new System.Threading.Thread(sbCreateData_All);
