@@ -29,7 +29,7 @@ namespace DALVERIO
         /// <summary>
         /// In milliseconds: 100000 is 100 s until ConfigInfo._Timer replaces it in frmMain_Load.
         /// </summary>
-        int miTimerSecond = 100000;
+        int miTimerInterval = 100000;
         int miBackupDeleteDay = 30;
 
         public ArrayList maImgList;
@@ -86,9 +86,9 @@ namespace DALVERIO
 
             // 실행시간 표시
             statusTimerTime.Text = "타이머호출 시간 : " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            // miTimerSecond is in milliseconds and integer division drops the remainder: 100000
+            // miTimerInterval is in milliseconds and integer division drops the remainder: 100000
             // gives 100 s, 90500 gives 90 s.
-            mdtNextTime = System.DateTime.Now.AddSeconds(miTimerSecond / 1000);
+            mdtNextTime = System.DateTime.Now.AddSeconds(miTimerInterval / 1000);
 
             this._thread = new System.Threading.Thread(sbCreateData_All);
             // The apartment state has to be set before Start; it cannot be changed once the thread
@@ -168,13 +168,13 @@ namespace DALVERIO
 
                 string sPid = "";
                 string T0_PGM = "";
-                string Count = "";
-                string Plus = "";
-                string LastOne = "";
+                string sRowLabel = "";
+                string sRowKey = "";
+                string sLastRowKey = "";
                 string sResult = "";
                 string sGubun = "";
                 string sRst = "";
-                string sTimamgochi = "";
+                string sChamgochi = "";
                 string FILENAME = "";
 
                 bool TestRst = false;
@@ -271,21 +271,21 @@ namespace DALVERIO
                         string T13CHAM1 = DT1.Rows[i]["T13CHAM1"].ToString().Trim();
 
                         string sSulRst = "";
-                        string T13HeardRefrneceValue = "";
+                        string sDanwi = "";
 
-                        Plus = T13JSDT1 + T13JSNO1 + T13GSCD1 + T13ATCD1;
+                        sRowKey = T13JSDT1 + T13JSNO1 + T13GSCD1 + T13ATCD1;
                         // e.g. row 5 of 120 gives "[005] " followed by date and number. The pad
                         // width is the digit count of the row total.
-                        Count = "[" + (i + 1).ToString().PadLeft(DT1.Rows.Count.ToString().Length, '0') + "] " + T13JSDT1 + "-" + T13JSNO1;
+                        sRowLabel = "[" + (i + 1).ToString().PadLeft(DT1.Rows.Count.ToString().Length, '0') + "] " + T13JSDT1 + "-" + T13JSNO1;
 
                         try
                         {
-                            // Plus joins receipt date, receipt number, test code and sub code. A
+                            // sRowKey joins receipt date, receipt number, test code and sub code. A
                             // row is skipped only when its key equals the row just before it; the
-                            // same key further down is sent again. LastOne is set only when the
+                            // same key further down is sent again. sLastRowKey is set only when the
                             // block below finishes without throwing, so after a failed row the
                             // next row with the same key is tried once more.
-                            if (Plus != LastOne)
+                            if (sRowKey != sLastRowKey)
                             {
                                 // TestRst is true when the report type T13TYNO1 is in maSumList
                                 // for this hospital. It only changes the eighth argument to
@@ -319,8 +319,8 @@ namespace DALVERIO
                                     sSulRst = clsCommonFn.sbMakeResult("", T13JSDT1, T13JSNO1, "", T13GSCD1, T13ATCD1, "", false, true, 40);
                                 }
 
-                                sTimamgochi = clsCommonFn.sbMakeChamgochi(T13JSDT1, T13JSNO1, T13GSCD1, T13ATCD1);
-                                T13HeardRefrneceValue = clsCommonFn.msDanwi;
+                                sChamgochi = clsCommonFn.sbMakeChamgochi(T13JSDT1, T13JSNO1, T13GSCD1, T13ATCD1);
+                                sDanwi = clsCommonFn.msDanwi;
 
                                 // For these hospital and report-type pairs only the result text is
                                 // replaced; sGubun, sSulRst and the reference range are kept.
@@ -383,12 +383,12 @@ namespace DALVERIO
                                 // 25690 always gets an empty reference range.
                                 if (msCucd == "25690") 
                                 { 
-                                    sTimamgochi = "" ; 
+                                    sChamgochi = "" ; 
                                 }
 
                                 if (bFltRst == true)
                                 {
-                                    irslt = clsMCC.sbSendResult(C15FIL3, T13HPNO1, T13CHNO1, T13CHDT1, T13HPID1, T13FIL12, C15FIL6, T13FIL14, T13REDT1, sGubun, T13CHAM1, sTimamgochi, sRst, sSulRst, T13HeardRefrneceValue, T13UTIM1);
+                                    irslt = clsMCC.sbSendResult(C15FIL3, T13HPNO1, T13CHNO1, T13CHDT1, T13HPID1, T13FIL12, C15FIL6, T13FIL14, T13REDT1, sGubun, T13CHAM1, sChamgochi, sRst, sSulRst, sDanwi, T13UTIM1);
                                 }
                                 else
                                 {
@@ -434,14 +434,14 @@ namespace DALVERIO
                                     this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["FILENAME"].Index].Value = FILENAME;
                                     this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13CHR11"].Index].Value = sGubun;
                                     this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13CHR32"].Index].Value = sRst;
-                                    this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13CHAM3"].Index].Value = sTimamgochi;
+                                    this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13CHAM3"].Index].Value = sChamgochi;
                                     this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13RMKK"].Index].Value = sSulRst;
                                 }
                             }
 
                             // SENDCNT and the bar count loop rows, skipped duplicates included,
                             // not results sent. A row that throws does not advance them.
-                            LastOne = Plus;
+                            sLastRowKey = sRowKey;
 
                             // progress
                             spdCucdList.winSpread_Sheet1.Cells[riRow, spdCucdList.winSpread_Sheet1.Columns["SENDCNT"].Index].Value = (i + 1);
@@ -455,7 +455,7 @@ namespace DALVERIO
                         }
                         finally
                         {
-                            logger.Info( Count); 
+                            logger.Info( sRowLabel); 
                         }
                     }
                 }
@@ -633,10 +633,10 @@ namespace DALVERIO
             Control.CheckForIllegalCrossThreadCalls = false;
             ConfigInfo.LoadSettings();
             // ConfigInfo._Timer is in milliseconds and becomes the timer1 interval below.
-            miTimerSecond = ConfigInfo._Timer;
+            miTimerInterval = ConfigInfo._Timer;
             miBackupDeleteDay = ConfigInfo._backupDeleteIntevar;
 
-            mdtNextTime = System.DateTime.Now.AddSeconds(miTimerSecond / 1000);
+            mdtNextTime = System.DateTime.Now.AddSeconds(miTimerInterval / 1000);
 
             timer0.Enabled = true;
             // Runs once at once so the status bar is filled before the first minute passes.
@@ -667,7 +667,7 @@ namespace DALVERIO
             dtpREDTS.Value = dtpREDTE.Value.AddDays(-7);
 
             // The timer starts only after the grids, server settings and dates are set.
-            timer1.Interval = miTimerSecond;
+            timer1.Interval = miTimerInterval;
             timer1.Enabled = true;           
         }
 
@@ -712,10 +712,10 @@ namespace DALVERIO
 
                 // A changed interval starts a pass immediately; it is skipped if a pass is already
                 // running.
-                if (miTimerSecond != ConfigInfo._Timer)
+                if (miTimerInterval != ConfigInfo._Timer)
                 {
-                    miTimerSecond = ConfigInfo._Timer;
-                    timer1.Interval = miTimerSecond;
+                    miTimerInterval = ConfigInfo._Timer;
+                    timer1.Interval = miTimerInterval;
                     timer1_Tick(null, null);
                 }
                 
@@ -767,21 +767,21 @@ namespace DALVERIO
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
-            string S1;
-            string S2;
-            string S3;
-            string S19;
-            string S17;
-            string S18;
-            string ls_gb;
+            string sInsuCode;
+            string sChartNo;
+            string sReceptNo;
+            string sOrdCd;
+            string sSpcNo;
+            string sGSCD;
+            string sATCD;
 
-            S1 = "";
-            S2 = "";
-            S3 = "";
-            S19 = "";
-            S17 = "";
-            S18 = "";
-            ls_gb = "";
+            sInsuCode = "";
+            sChartNo = "";
+            sReceptNo = "";
+            sOrdCd = "";
+            sSpcNo = "";
+            sGSCD = "";
+            sATCD = "";
 
             string value = Interaction.InputBox("" , "접수일자-접수번호 (ex:20180101-99991) 를 입력하세요", "" , -1 , -1);
             // InputBox returns "" on Cancel as well as on an empty entry; both end here.
@@ -808,26 +808,26 @@ namespace DALVERIO
 
                  for (int i = 0; i < DT1.Rows.Count; i++)
                  {
-                     S1 = DT1.Rows[i]["INSUCODE"].ToString().Trim();
-                     S2 = DT1.Rows[i]["CHART_NO"].ToString().Trim();
-                     S3 = DT1.Rows[i]["RECEPT_NO"].ToString().Trim();
-                     S19 = DT1.Rows[i]["H_ORD_CD"].ToString().Trim();
+                     sInsuCode = DT1.Rows[i]["INSUCODE"].ToString().Trim();
+                     sChartNo = DT1.Rows[i]["CHART_NO"].ToString().Trim();
+                     sReceptNo = DT1.Rows[i]["RECEPT_NO"].ToString().Trim();
+                     sOrdCd = DT1.Rows[i]["H_ORD_CD"].ToString().Trim();
                      string C15FIL8 = DT1.Rows[i]["C15FIL8"].ToString().Trim();
 
                      // Same two-character trim as in sbstep2_createData, here on H_ORD_CD before
                      // the lookup.
                      if (C15FIL8.Contains("Y") && DT1.Rows[i]["A02MCOD"].ToString().Trim() != "")
                      {
-                         S19 = S19.Substring(0, S19.Length - 2);
+                         sOrdCd = sOrdCd.Substring(0, sOrdCd.Length - 2);
                      }
 
-                     S17 = DT1.Rows[i]["C15SBNO"].ToString().Trim();
-                     S18 = DT1.Rows[i]["C15GSCD"].ToString().Trim();
-                     ls_gb = DT1.Rows[i]["C15ATCD"].ToString().Trim();
+                     sSpcNo = DT1.Rows[i]["C15SBNO"].ToString().Trim();
+                     sGSCD = DT1.Rows[i]["C15GSCD"].ToString().Trim();
+                     sATCD = DT1.Rows[i]["C15ATCD"].ToString().Trim();
 
                      // One receipt row can match several sent results; each becomes its own grid
                      // row.
-                     DT2 = clsMCC.sbGetResultInfo(S1, S2, S3, S19, S17);
+                     DT2 = clsMCC.sbGetResultInfo(sInsuCode, sChartNo, sReceptNo, sOrdCd, sSpcNo);
 
                      for (int ii = 0; ii < DT2.Rows.Count; ii++)
                      {
@@ -838,8 +838,8 @@ namespace DALVERIO
 
                          this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13JSDT1"].Index].Value = value.Split('-')[0];
                          this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13JSNO1"].Index].Value = value.Split('-')[1];
-                         this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13GSCD1"].Index].Value = S18;
-                         this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13ATCD1"].Index].Value = ls_gb;
+                         this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13GSCD1"].Index].Value = sGSCD;
+                         this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13ATCD1"].Index].Value = sATCD;
                          this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["STAT"].Index].Value = DT2.Rows[ii]["STAT"].ToString().Trim();
                          this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13REDT1"].Index].Value = DT2.Rows[ii]["T13REDT1"].ToString().Trim();
                          this.spdList.winSpread_Sheet1.Cells[this.spdList.winSpread_Sheet1.Rows.Count - 1, this.spdList.winSpread_Sheet1.Columns["T13PTNM1"].Index].Value = DT2.Rows[ii]["T13PTNM1"].ToString().Trim();
@@ -1002,7 +1002,7 @@ namespace DALVERIO
 
             // 실행시간 표시
             statusTimerTime.Text = "타이머호출 시간 : " + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            mdtNextTime = System.DateTime.Now.AddSeconds(miTimerSecond / 1000);
+            mdtNextTime = System.DateTime.Now.AddSeconds(miTimerInterval / 1000);
 
             this._thread = new System.Threading.Thread(sbCreateData_All);
             this._thread.SetApartmentState(System.Threading.ApartmentState.STA);
